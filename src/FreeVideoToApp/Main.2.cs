@@ -1,0 +1,203 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Text;
+using System.IO;
+using System.Windows.Forms;
+using DVDVideoSoft.AppFxApi;
+using DVDVideoSoft.Utils;
+using DVDVideoSoft.AppFx;
+using DVDVideoSoft.Controls;
+using DVDVideoSoft.DialogForms;
+using System.Runtime.CompilerServices;
+namespace FreeVideoToApp {
+	public sealed partial class Main : DvsMain {
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void AddFileList(object e, System.EventArgs o) {
+			this.QSYJWOqilu.Multiselect = true;
+			this.QSYJWOqilu.RestoreDirectory = true;
+			StringBuilder sb=new StringBuilder();
+			if (this.QSYJWOqilu.ShowDialog()==DialogResult.OK) {
+				this.UseWaitCursor = true;
+				this.Refresh();
+				Cursor.Current = Cursors.WaitCursor;
+				// With more than 10 files the list is hidden while items are added, so it does not
+				// redraw for each one; line 48 always shows it again, even after a cancelled
+				// dialog.
+				if (this.QSYJWOqilu.FileNames.Length > 10
+					|| this.QSYJWOqilu.FileNames.Length + this.NiMJs13imt.Items.Count > 10)
+					this.NiMJs13imt.Visible = false;
+				foreach(string filename in this.QSYJWOqilu.FileNames) {
+					try{
+						this.AddItemToList(filename);
+					}catch(DVDVideoSoft.AppFxApi.FileAdditionException oErr) { //невозможно добавить файл в список
+						sb.AppendFormat("{0}: ", Path.GetFileName(filename));
+						if (oErr.ErrorType == DVDVideoSoft.AppFxApi.FileAdditionException.ErrorTypeEnum.AlreadyExist) {
+							sb.Append("the file is already in the list.");
+						} else if(Log.IsErrorEnabled) {
+							Log.Error("FileAdditionException:"+oErr.ToString());
+						}
+					}catch(Exception oErr) {
+						sb.AppendFormat("{0}: the file cannot be added.", Path.GetFileName(filename));
+						if(Log.IsErrorEnabled)Log.Error("Error while Adding a File:"+filename+"\r\n"+oErr.ToString());
+					}
+				}
+			}
+			this.NiMJs13imt.Visible = true;
+			if (this.NiMJs13imt.Items.Count > 0) {
+				this.NiMJs13imt.SelectedItems.Clear();
+				// The last item is selected and scrolled into view, so after adding, the newest
+				// file is current.
+				this.NiMJs13imt.Items[this.NiMJs13imt.Items.Count-1].Selected = true;
+				this.NiMJs13imt.Focus();
+				this.NiMJs13imt.Items[this.NiMJs13imt.Items.Count-1].Focused = true;
+				this.NiMJs13imt.EnsureVisible(this.NiMJs13imt.Items.Count-1);
+				njEJeZKRmc();
+			}
+			Cursor.Current = Cursors.Default;
+			this.UseWaitCursor = false;
+			if (sb.Length > 0)
+				MessageBox.Show(this, string.Format(CultureInfo.CurrentCulture, "Some files were not added:\r\n{0}", sb.ToString()), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			if (Log.IsTraceEnabled)
+				Log.Trace("Files added to the list");
+			igZJ0T9Qku.DoAction(DVDVideoSoft.AppFxApi.Defs.ACT.ItemsChanged, this, null, null);
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void UpdateSelectedIndex() {
+			lXaJfkK5iX = -1;
+			int iCount = NiMJs13imt.Items.Count;
+			// The index stays -1 unless exactly one item is selected, so multi-selection counts as
+			// no current item.
+			if (iCount != 0 && NiMJs13imt.SelectedItems.Count == 1)
+				lXaJfkK5iX = NiMJs13imt.SelectedItems[0].Index;
+			UpdateSelectedItemInfo();
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void DeleteSelectedItems(object e, System.EventArgs o) {
+			NiMJs13imt.BeginUpdate();
+			int iCount = NiMJs13imt.SelectedItems.Count;
+			if (iCount < 1) {
+				NiMJs13imt.EndUpdate();
+				return;
+			}
+			int index = NiMJs13imt.SelectedItems[0].Index;
+			// Each pass removes SelectedItems[0], so the selection shrinks by one every time;
+			// iCount is read up front because the live count falls during the loop.
+			for (int i = 0; i < iCount; i++) {
+				// Deleting the file the preview player has open first toggles playback through the
+				// play button handler, so the player is not left holding a removed item.
+				if (utiJibh7Nr.FileName == NiMJs13imt.SelectedItems[0].Text)
+					PlayMenuItem_Click(SRa37cnT7Y, new System.EventArgs());
+				NiMJs13imt.SelectedItems[0].Remove();
+			}
+			if (NiMJs13imt.Focused && NiMJs13imt.FocusedItem != null) {
+				NiMJs13imt.FocusedItem.Selected = true;
+				NiMJs13imt.FocusedItem.EnsureVisible();
+			} else if (NiMJs13imt.Items.Count != 0) {
+				// The saved index is where the first removed item was; after removing the last
+				// rows it can pass the end, so it is clamped to the new last row. Example: rows 3
+				// and 4 of 5 deleted leaves 3 rows, index 3 becomes 2.
+				if (index >= NiMJs13imt.Items.Count)
+					index = NiMJs13imt.Items.Count - 1;
+				NiMJs13imt.Items[index].Focused = true;
+				NiMJs13imt.Items[index].Selected = true;
+			}
+			NiMJs13imt.Focus();
+			NiMJs13imt.EndUpdate();
+			njEJeZKRmc();
+			UpdateSelectedIndex();
+			if (Log.IsTraceEnabled)
+				Log.Trace("Selected items deleted");
+			igZJ0T9Qku.DoAction(DVDVideoSoft.AppFxApi.Defs.ACT.ItemsChanged, this, null, null);
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void StopPlayback(object e, System.EventArgs o) {
+			Nxf3jhUUwZ.Stop();
+			Nxf3jhUUwZ.Dispose();
+			NiMJs13imt.Refresh(false);
+			if (utiJibh7Nr.IsOpen) {
+				utiJibh7Nr.Close();
+				SRa37cnT7Y.Image = Properties.Resources.Play;
+			}
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void AudioTrackMenuItem_Click(object e, System.EventArgs o) {
+			ConversionItem item = GetSelectedConversionItem();
+			if (item == null)
+				return;
+			int trackId = 0;
+			ConversionInfo info = (ConversionInfo)item.Info;
+			// Only the first entry of the selected track ids is set, and always to 0.
+			info.SelectedAudioTrackIds[0] = trackId;
+			(e as ToolStripMenuItem).Checked = true;
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void ClearList_Click(object e, System.EventArgs o) {
+			NiMJs13imt.Items.Clear();
+			njEJeZKRmc();
+			UpdateSelectedIndex();
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void miFileWriteListToFile_Click(object e, System.EventArgs o) { //Сохранить список файлов
+			if (VUN34H8ISV.ShowDialog(this)!=DialogResult.OK) {
+				return;
+			}
+			int iCount=NiMJs13imt.Items.Count;
+			StringBuilder sb=new StringBuilder();
+			for (int i=0; i<iCount; i++) {
+				// One path per line with CRLF, the same layout the reader splits on with ReadLine.
+				sb.AppendFormat("{0}\r\n", NiMJs13imt.Items[i].Text);
+			}
+			StreamWriter sw=new StreamWriter(VUN34H8ISV.FileName);
+			sw.Write(sb.ToString());
+			sw.Close();
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void miFileReadListFromFile_Click(object e, System.EventArgs o) { //Прочитать список из файла - txt
+			if (cGc3gBtZc4.ShowDialog(this)!=DialogResult.OK) {
+				return;
+			}
+			// Loading replaces the list rather than appending to it.
+			ClearList_Click(e, o);
+			StringBuilder sb=new StringBuilder();
+			StreamReader sr=new StreamReader(cGc3gBtZc4.FileName);
+			string path;
+			while (true) {//считывание строки-пути к файлу
+				path=sr.ReadLine();
+				// Reading stops at the first empty line as well as at end of file, so paths after
+				// a blank line are never loaded.
+				if (string.IsNullOrEmpty(path))break;
+				try{
+					this.AddItemToList(path);
+				}catch(DVDVideoSoft.AppFxApi.FileAdditionException oErr) { //невозможно добавить файл в список
+					sb.AppendFormat("{0}: ", Path.GetFileName(path));
+					if (oErr.ErrorType == DVDVideoSoft.AppFxApi.FileAdditionException.ErrorTypeEnum.AlreadyExist) {
+						sb.Append("the file is already in the list.");
+					} else if(Log.IsErrorEnabled) {
+						Log.Error("FileAdditionException:"+oErr.ToString());
+					}
+				}
+			}
+			sr.Close();
+			if (sb.Length <= 0)
+				return;
+			MessageBox.Show(string.Format(CultureInfo.CurrentCulture, "Some files were not added:\r\n{0}", sb.ToString()), Application.ProductName);
+		}
+
+		[MethodImplAttribute(MethodImplOptions.NoInlining)]
+		private void TextBox_KeyDown(object e, System.Windows.Forms.KeyEventArgs o) {
+			if (o.KeyCode != Keys.Tab) {
+				// Any key other than Tab marks the box as edited through its Tag.
+				M4lJrU5bDU.Tag = true;
+			}
+		}
+	}
+}
