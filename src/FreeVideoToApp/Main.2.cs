@@ -15,20 +15,20 @@ namespace FreeVideoToApp {
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void AddFileList(object e, System.EventArgs o) {
-			this.QSYJWOqilu.Multiselect = true;
-			this.QSYJWOqilu.RestoreDirectory = true;
+			this.OpenFileDialog1.Multiselect = true;
+			this.OpenFileDialog1.RestoreDirectory = true;
 			StringBuilder sb=new StringBuilder();
-			if (this.QSYJWOqilu.ShowDialog()==DialogResult.OK) {
+			if (this.OpenFileDialog1.ShowDialog()==DialogResult.OK) {
 				this.UseWaitCursor = true;
 				this.Refresh();
 				Cursor.Current = Cursors.WaitCursor;
 				// With more than 10 files the list is hidden while items are added, so it does not
 				// redraw for each one; line 48 always shows it again, even after a cancelled
 				// dialog.
-				if (this.QSYJWOqilu.FileNames.Length > 10
-					|| this.QSYJWOqilu.FileNames.Length + this.NiMJs13imt.Items.Count > 10)
-					this.NiMJs13imt.Visible = false;
-				foreach(string filename in this.QSYJWOqilu.FileNames) {
+				if (this.OpenFileDialog1.FileNames.Length > 10
+					|| this.OpenFileDialog1.FileNames.Length + this.lstFile.Items.Count > 10)
+					this.lstFile.Visible = false;
+				foreach(string filename in this.OpenFileDialog1.FileNames) {
 					try{
 						this.AddItemToList(filename);
 					}catch(DVDVideoSoft.AppFxApi.FileAdditionException oErr) { //невозможно добавить файл в список
@@ -44,15 +44,15 @@ namespace FreeVideoToApp {
 					}
 				}
 			}
-			this.NiMJs13imt.Visible = true;
-			if (this.NiMJs13imt.Items.Count > 0) {
-				this.NiMJs13imt.SelectedItems.Clear();
+			this.lstFile.Visible = true;
+			if (this.lstFile.Items.Count > 0) {
+				this.lstFile.SelectedItems.Clear();
 				// The last item is selected and scrolled into view, so after adding, the newest
 				// file is current.
-				this.NiMJs13imt.Items[this.NiMJs13imt.Items.Count-1].Selected = true;
-				this.NiMJs13imt.Focus();
-				this.NiMJs13imt.Items[this.NiMJs13imt.Items.Count-1].Focused = true;
-				this.NiMJs13imt.EnsureVisible(this.NiMJs13imt.Items.Count-1);
+				this.lstFile.Items[this.lstFile.Items.Count-1].Selected = true;
+				this.lstFile.Focus();
+				this.lstFile.Items[this.lstFile.Items.Count-1].Focused = true;
+				this.lstFile.EnsureVisible(this.lstFile.Items.Count-1);
 				njEJeZKRmc();
 			}
 			Cursor.Current = Cursors.Default;
@@ -67,46 +67,46 @@ namespace FreeVideoToApp {
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void UpdateSelectedIndex() {
 			lXaJfkK5iX = -1;
-			int iCount = NiMJs13imt.Items.Count;
+			int iCount = lstFile.Items.Count;
 			// The index stays -1 unless exactly one item is selected, so multi-selection counts as
 			// no current item.
-			if (iCount != 0 && NiMJs13imt.SelectedItems.Count == 1)
-				lXaJfkK5iX = NiMJs13imt.SelectedItems[0].Index;
+			if (iCount != 0 && lstFile.SelectedItems.Count == 1)
+				lXaJfkK5iX = lstFile.SelectedItems[0].Index;
 			UpdateSelectedItemInfo();
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void DeleteSelectedItems(object e, System.EventArgs o) {
-			NiMJs13imt.BeginUpdate();
-			int iCount = NiMJs13imt.SelectedItems.Count;
+			lstFile.BeginUpdate();
+			int iCount = lstFile.SelectedItems.Count;
 			if (iCount < 1) {
-				NiMJs13imt.EndUpdate();
+				lstFile.EndUpdate();
 				return;
 			}
-			int index = NiMJs13imt.SelectedItems[0].Index;
+			int index = lstFile.SelectedItems[0].Index;
 			// Each pass removes SelectedItems[0], so the selection shrinks by one every time;
 			// iCount is read up front because the live count falls during the loop.
 			for (int i = 0; i < iCount; i++) {
 				// Deleting the file the preview player has open first toggles playback through the
 				// play button handler, so the player is not left holding a removed item.
-				if (utiJibh7Nr.FileName == NiMJs13imt.SelectedItems[0].Text)
-					PlayMenuItem_Click(SRa37cnT7Y, new System.EventArgs());
-				NiMJs13imt.SelectedItems[0].Remove();
+				if (utiJibh7Nr.FileName == lstFile.SelectedItems[0].Text)
+					PlayMenuItem_Click(menuItem2, new System.EventArgs());
+				lstFile.SelectedItems[0].Remove();
 			}
-			if (NiMJs13imt.Focused && NiMJs13imt.FocusedItem != null) {
-				NiMJs13imt.FocusedItem.Selected = true;
-				NiMJs13imt.FocusedItem.EnsureVisible();
-			} else if (NiMJs13imt.Items.Count != 0) {
+			if (lstFile.Focused && lstFile.FocusedItem != null) {
+				lstFile.FocusedItem.Selected = true;
+				lstFile.FocusedItem.EnsureVisible();
+			} else if (lstFile.Items.Count != 0) {
 				// The saved index is where the first removed item was; after removing the last
 				// rows it can pass the end, so it is clamped to the new last row. Example: rows 3
 				// and 4 of 5 deleted leaves 3 rows, index 3 becomes 2.
-				if (index >= NiMJs13imt.Items.Count)
-					index = NiMJs13imt.Items.Count - 1;
-				NiMJs13imt.Items[index].Focused = true;
-				NiMJs13imt.Items[index].Selected = true;
+				if (index >= lstFile.Items.Count)
+					index = lstFile.Items.Count - 1;
+				lstFile.Items[index].Focused = true;
+				lstFile.Items[index].Selected = true;
 			}
-			NiMJs13imt.Focus();
-			NiMJs13imt.EndUpdate();
+			lstFile.Focus();
+			lstFile.EndUpdate();
 			njEJeZKRmc();
 			UpdateSelectedIndex();
 			if (Log.IsTraceEnabled)
@@ -116,12 +116,12 @@ namespace FreeVideoToApp {
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void StopPlayback(object e, System.EventArgs o) {
-			Nxf3jhUUwZ.Stop();
-			Nxf3jhUUwZ.Dispose();
-			NiMJs13imt.Refresh(false);
+			Timer2.Stop();
+			Timer2.Dispose();
+			lstFile.Refresh(false);
 			if (utiJibh7Nr.IsOpen) {
 				utiJibh7Nr.Close();
-				SRa37cnT7Y.Image = Properties.Resources.Play;
+				menuItem2.Image = Properties.Resources.Play;
 			}
 		}
 
@@ -139,36 +139,36 @@ namespace FreeVideoToApp {
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void ClearList_Click(object e, System.EventArgs o) {
-			NiMJs13imt.Items.Clear();
+			lstFile.Items.Clear();
 			njEJeZKRmc();
 			UpdateSelectedIndex();
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void miFileWriteListToFile_Click(object e, System.EventArgs o) { //Сохранить список файлов
-			if (VUN34H8ISV.ShowDialog(this)!=DialogResult.OK) {
+			if (SaveFileDialog1.ShowDialog(this)!=DialogResult.OK) {
 				return;
 			}
-			int iCount=NiMJs13imt.Items.Count;
+			int iCount=lstFile.Items.Count;
 			StringBuilder sb=new StringBuilder();
 			for (int i=0; i<iCount; i++) {
 				// One path per line with CRLF, the same layout the reader splits on with ReadLine.
-				sb.AppendFormat("{0}\r\n", NiMJs13imt.Items[i].Text);
+				sb.AppendFormat("{0}\r\n", lstFile.Items[i].Text);
 			}
-			StreamWriter sw=new StreamWriter(VUN34H8ISV.FileName);
+			StreamWriter sw=new StreamWriter(SaveFileDialog1.FileName);
 			sw.Write(sb.ToString());
 			sw.Close();
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void miFileReadListFromFile_Click(object e, System.EventArgs o) { //Прочитать список из файла - txt
-			if (cGc3gBtZc4.ShowDialog(this)!=DialogResult.OK) {
+			if (OpenFileDialog2.ShowDialog(this)!=DialogResult.OK) {
 				return;
 			}
 			// Loading replaces the list rather than appending to it.
 			ClearList_Click(e, o);
 			StringBuilder sb=new StringBuilder();
-			StreamReader sr=new StreamReader(cGc3gBtZc4.FileName);
+			StreamReader sr=new StreamReader(OpenFileDialog2.FileName);
 			string path;
 			while (true) {//считывание строки-пути к файлу
 				path=sr.ReadLine();
@@ -196,7 +196,7 @@ namespace FreeVideoToApp {
 		private void TextBox_KeyDown(object e, System.Windows.Forms.KeyEventArgs o) {
 			if (o.KeyCode != Keys.Tab) {
 				// Any key other than Tab marks the box as edited through its Tag.
-				M4lJrU5bDU.Tag = true;
+				txtDir.Tag = true;
 			}
 		}
 	}

@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AlnoZa.AppFx;
-using AlnoZa.Controls;
+using DVDVideoSoft.AppFx;
+using DVDVideoSoft.Controls;
 
 namespace FreeVideoToApp
 {
@@ -82,7 +82,7 @@ namespace FreeVideoToApp
             //
             menuItem1.Name = "menuItem1";
             resources.ApplyResources(menuItem1, "menuItem1");
-            menuItem1.Click += new EventHandler(AddFiles_Click);
+            menuItem1.Click += new EventHandler(AddFileList);
             //
             // menuSeparator1
             //
@@ -93,19 +93,19 @@ namespace FreeVideoToApp
             //
             menuItem2.Name = "menuItem2";
             resources.ApplyResources(menuItem2, "menuItem2");
-            menuItem2.Click += new EventHandler(menuItem2_Click);
+            menuItem2.Click += new EventHandler(PlayMenuItem_Click);
             //
             // menuItem3
             //
             menuItem3.Name = "menuItem3";
             resources.ApplyResources(menuItem3, "menuItem3");
-            menuItem3.Click += new EventHandler(RemoveFiles_Click);
+            menuItem3.Click += new EventHandler(DeleteSelectedItems);
             //
             // menuItem4
             //
             menuItem4.Name = "menuItem4";
             resources.ApplyResources(menuItem4, "menuItem4");
-            menuItem4.Click += new EventHandler(menuItem4_Click);
+            menuItem4.Click += new EventHandler(ClearList_Click);
             //
             // menuSeparator2
             //
@@ -116,7 +116,7 @@ namespace FreeVideoToApp
             //
             menuItem5.Name = "menuItem5";
             resources.ApplyResources(menuItem5, "menuItem5");
-            menuItem5.Click += new EventHandler(EditPresets_Click);
+            menuItem5.Click += new EventHandler(btnSetting_Click);
             //
             // menuSeparator3
             //
@@ -127,13 +127,13 @@ namespace FreeVideoToApp
             //
             menuItem6.Name = "menuItem6";
             resources.ApplyResources(menuItem6, "menuItem6");
-            menuItem6.Click += new EventHandler(menuItem6_Click);
+            menuItem6.Click += new EventHandler(btnMoveUp_Click);
             //
             // menuItem7
             //
             menuItem7.Name = "menuItem7";
             resources.ApplyResources(menuItem7, "menuItem7");
-            menuItem7.Click += new EventHandler(menuItem7_Click);
+            menuItem7.Click += new EventHandler(btnMoveDown_Click);
             //
             // menuSeparator4
             //
@@ -144,7 +144,7 @@ namespace FreeVideoToApp
             //
             menuItem8.Name = "menuItem8";
             resources.ApplyResources(menuItem8, "menuItem8");
-            menuItem8.Click += new EventHandler(menuItem8_Click);
+            menuItem8.Click += new EventHandler(StopPlayback);
             //
             // menuSeparator5
             //
@@ -155,19 +155,19 @@ namespace FreeVideoToApp
             //
             menuItem9.Name = "menuItem9";
             resources.ApplyResources(menuItem9, "menuItem9");
-            menuItem9.Click += new EventHandler(menuItem9_Click);
+            menuItem9.Click += new EventHandler(miFileWriteListToFile_Click);
             //
             // menuItem10
             //
             menuItem10.Name = "menuItem10";
             resources.ApplyResources(menuItem10, "menuItem10");
-            menuItem10.Click += new EventHandler(menuItem10_Click);
+            menuItem10.Click += new EventHandler(miFileReadListFromFile_Click);
             //
             // menuItem11
             //
             menuItem11.Name = "menuItem11";
             resources.ApplyResources(menuItem11, "menuItem11");
-            menuItem11.Click += new EventHandler(menuItem11_Click);
+            menuItem11.Click += new EventHandler(AudioTrackMenuItem_Click);
             //
             // SaveFileDialog1
             //
@@ -179,7 +179,7 @@ namespace FreeVideoToApp
             //
             // Timer2
             //
-            Timer2.Tick += new EventHandler(Timer2_Tick);
+            Timer2.Tick += new EventHandler(WaitCheckTimer_Tick);
             //
             // btnTool1
             //
@@ -211,7 +211,7 @@ namespace FreeVideoToApp
             btnTool3.Name = "btnTool3";
             ToolTip1.SetToolTip(btnTool3, resources.GetString("btnTool3.ToolTip"));
             btnTool3.UseVisualStyleBackColor = true;
-            btnTool3.Click += new EventHandler(btnTool3_Click);
+            btnTool3.Click += new EventHandler(StopPlayback);
             //
             // btnTool4
             //
@@ -223,7 +223,7 @@ namespace FreeVideoToApp
             //
             // Timer1
             //
-            Timer1.Tick += new EventHandler(Timer1_Tick);
+            Timer1.Tick += new EventHandler(timeoutTimer_Tick);
             //
             // lblName
             //
@@ -251,7 +251,7 @@ namespace FreeVideoToApp
             cbxOutputFormat.FormattingEnabled = true;
             cbxOutputFormat.Name = "cbxOutputFormat";
             cbxOutputFormat.Tag = "";
-            cbxOutputFormat.SelectedIndexChanged += new EventHandler(cbxOutputFormat_SelectedIndexChanged);
+            cbxOutputFormat.SelectedIndexChanged += new EventHandler(cbxCategories_Tag_SelectedIndexChanged);
             //
             // lblSelectFormat1
             //
@@ -285,9 +285,9 @@ namespace FreeVideoToApp
             lstFile.Name = "lstFile";
             lstFile.UseCompatibleStateImageBehavior = false;
             lstFile.View = View.Details;
-            lstFile.DoubleClick += new EventHandler(lstFile_DoubleClick);
-            lstFile.DragDrop += new DragEventHandler(lstFile_DragDrop);
-            lstFile.DragEnter += new DragEventHandler(lstFile_DragEnter);
+            lstFile.DoubleClick += new EventHandler(PlayMenuItem_Click);
+            lstFile.DragDrop += new DragEventHandler(skinListViewInputFiles_DragDrop);
+            lstFile.DragEnter += new DragEventHandler(skinListViewFiles_DragEnter);
             lstFile.MouseUp += new MouseEventHandler(lstFile_MouseUp);
             //
             // columnHel
@@ -299,7 +299,7 @@ namespace FreeVideoToApp
             resources.ApplyResources(btnRemove, "btnRemove");
             btnRemove.Name = "btnRemove";
             btnRemove.UseVisualStyleBackColor = true;
-            btnRemove.Click += new EventHandler(RemoveFiles_Click);
+            btnRemove.Click += new EventHandler(DeleteSelectedItems);
             //
             // btnAdd
             //
@@ -307,7 +307,7 @@ namespace FreeVideoToApp
             resources.ApplyResources(btnAdd, "btnAdd");
             btnAdd.Name = "btnAdd";
             btnAdd.UseVisualStyleBackColor = true;
-            btnAdd.Click += new EventHandler(AddFiles_Click);
+            btnAdd.Click += new EventHandler(AddFileList);
             //
             // btnChange
             //
@@ -321,22 +321,22 @@ namespace FreeVideoToApp
             txtDir.Font = GetTextFont();
             resources.ApplyResources(txtDir, "txtDir");
             txtDir.Name = "txtDir";
-            txtDir.KeyDown += new KeyEventHandler(txtDir_KeyDown);
-            txtDir.TextChanged += new EventHandler(txtDir_TextChanged);
+            txtDir.KeyDown += new KeyEventHandler(TextBox_KeyDown);
+            txtDir.Leave += new EventHandler(tbxOutputFolder_Leave);
             //
             // btnSettings
             //
             resources.ApplyResources(btnSettings, "btnSettings");
             btnSettings.Name = "btnSettings";
             btnSettings.UseVisualStyleBackColor = true;
-            btnSettings.Click += new EventHandler(EditPresets_Click);
+            btnSettings.Click += new EventHandler(btnSetting_Click);
             //
             // btnSave
             //
             resources.ApplyResources(btnSave, "btnSave");
             btnSave.Name = "btnSave";
             btnSave.UseVisualStyleBackColor = true;
-            btnSave.Click += new EventHandler(btnSave_Click);
+            btnSave.Click += new EventHandler(miFileWriteListToFile_Click);
             //
             // lblDir
             //
@@ -376,6 +376,60 @@ namespace FreeVideoToApp
             contextMenu1.ResumeLayout(false);
             ResumeLayout(false);
             PerformLayout();
+        }
+
+        private IContainer components;
+        private FolderBrowserDialog FolderBrowserDialog1;
+        private OpenFileDialog OpenFileDialog1;
+        private ContextMenuStrip contextMenu1;
+        private ToolStripMenuItem menuItem1;
+        private ToolStripSeparator menuSeparator1;
+        private ToolStripMenuItem menuItem2;
+        private ToolStripMenuItem menuItem3;
+        private ToolStripMenuItem menuItem4;
+        private ToolStripSeparator menuSeparator2;
+        private ToolStripMenuItem menuItem5;
+        private ToolStripSeparator menuSeparator3;
+        private ToolStripMenuItem menuItem6;
+        private ToolStripMenuItem menuItem7;
+        private ToolStripSeparator menuSeparator4;
+        private ToolStripMenuItem menuItem8;
+        private ToolStripSeparator menuSeparator5;
+        private ToolStripMenuItem menuItem9;
+        private ToolStripMenuItem menuItem10;
+        private ToolStripMenuItem menuItem11;
+        private SaveFileDialog SaveFileDialog1;
+        private OpenFileDialog OpenFileDialog2;
+        private Timer Timer2;
+        private ToolTip ToolTip1;
+        private Button btnTool1;
+        private Button btnConvert;
+        private Button btnTool2;
+        private Button btnTool3;
+        private Button btnTool4;
+        private Timer Timer1;
+        private Label lblName;
+        private DoubleCombo cbxFormat;
+        private ComboBox cbxOutputFormat;
+        private Label lblSelectFormat1;
+        private Label lblAbout;
+        private Button btnCancel;
+        private SkinListView lstFile;
+        private ColumnHeader columnHel;
+        private ColumnHeader columnHeader1;
+        private Button btnRemove;
+        private Button btnAdd;
+        private Button btnChange;
+        private TextBox txtDir;
+        private Button btnSettings;
+        private Button btnSave;
+        private Label lblDir;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -14,14 +14,10 @@ using DVDVideoSoft.AppFx;
 using DVDVideoSoft.AppFxApi;
 using DVDVideoSoft.Controls;
 using DVDVideoSoft.DirectShow;
-using DVDVideoSoft.DirectShow.Filters;
 using DVDVideoSoft.DialogForms;
 using DVDVideoSoft.PresetEditor;
-using DVDVideoSoft.Resources.LanguagePack.CommonData;
-using DVDVideoSoft.Resources.LanguagePack.Main;
 using DVDVideoSoft.AVConverter;
 using DVDVideoSoft.Utils;
-using DVDVideoSoft.VideoUtils;
 
 namespace FreeVideoToApp
 {

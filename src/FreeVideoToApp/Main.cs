@@ -24,10 +24,10 @@ namespace FreeVideoToApp
 			}
 			// Replace the trailing in-progress row with the finished file's name, then append a
 			// fresh in-progress row for the next item.
-			FOWJ8uuKHs.RemoveLastProcessString();
-			FOWJ8uuKHs.SetProgress(1);
-			FOWJ8uuKHs.AddProcessString(new ProcessingString(B7jJHuB7jh[outputId.Value].FileName, FOWJ8uuKHs.GetColor(ProgressColorKind.Current)));
-			FOWJ8uuKHs.AddProcessString(new ProcessingString(ProcessingString.StringKind.InProgress));
+			GetProgressDialog().RemoveLastProcessString();
+			GetProgressDialog().SetProgress(1);
+			GetProgressDialog().AddProcessString(new ProcessingString(B7jJHuB7jh[outputId.Value].FileName, GetProgressDialog().GetColor(ProgressColorKind.Current)));
+			GetProgressDialog().AddProcessString(new ProcessingString(ProcessingString.StringKind.InProgress));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void m_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -37,7 +37,7 @@ namespace FreeVideoToApp
 			int fileDone = 0;
 			if(Log.IsTraceEnabled)
 				Log.Trace("m_worker_RunWorkerCompleted:Begin");
-			FOWJ8uuKHs.RemoveLastProcessString();
+			GetProgressDialog().RemoveLastProcessString();
 			this.Text = GetAppTitleWithVersion();
 			ChangeProgressState(UIProgressState.NoProgress);
 			// A cancelled run hides the dialog without playing a sound or running plugin actions,
@@ -85,7 +85,7 @@ namespace FreeVideoToApp
 
 			// Shutdown returns early, so the completion strings and DisplayMode are never set on
 			// this path.
-			if(fI4JSrdLI3.Get(Defs.PN.ShutDown, 0) == 1) //Shutdown option enabled by user
+			if(GetProvider().Get(Defs.PN.ShutDown, 0) == 1) //Shutdown option enabled by user
 			{
 				GetProgressDialog().HideAndClear();
 				if(Log.IsTraceEnabled)
@@ -101,7 +101,7 @@ namespace FreeVideoToApp
 			{
 				GetProgressDialog().AddProcessString(new ProcessingString(ProcessingString.StringKind.Success)); //Add completed process string
 			}
-			else if(fileDone < NiMJs13imt.Items.Count)
+			else if(fileDone < lstFile.Items.Count)
 			{
 				GetProgressDialog().AddProcessString((string)GetTextResource(ResourceKey.ConvertingStoppedByUser), FormProgress.CommonIcons.Info, GetProgressDialog().GetColor(ProgressColorKind.Current));
 			}
@@ -135,33 +135,33 @@ namespace FreeVideoToApp
 			// from zero.
 			TX2JToxZwB = 0;
 			q = totalValue;
-			w.Enabled = true;
+			Timer1.Enabled = true;
 		}
 		#region Category & preset handling
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void PopulateCategories()
 		{
 			int i;
-			i = msw3B9EGp4.SelectedIndex;
-			msw3B9EGp4.Items.Clear();
+			i = cbxOutputFormat.SelectedIndex;
+			cbxOutputFormat.Items.Clear();
 			foreach(string categoryName in YQrJYRsDHa.Categories)
 			{
 				var trCategoryName = n.GetString(categoryName);
-				msw3B9EGp4.Items.Add(HelperFunctions.IsNullOrEmptyString(trCategoryName) ? categoryName : trCategoryName);
+				cbxOutputFormat.Items.Add(HelperFunctions.IsNullOrEmptyString(trCategoryName) ? categoryName : trCategoryName);
 			}
 
 			// Keep the current selection across a refill. Otherwise use the stored index, whose
 			// default is Items.Count, which is out of range and so leads to the default category.
 			if(i == -1)
-				i = GetProvider().Get(Defs.PN.LastCategoryIndex, msw3B9EGp4.Items.Count);
+				i = GetProvider().Get(Defs.PN.LastCategoryIndex, cbxOutputFormat.Items.Count);
 			// An out-of-range or missing index selects the default category by its displayed
 			// (translated) name.
-			if(i == -1 || i >= msw3B9EGp4.Items.Count)
+			if(i == -1 || i >= cbxOutputFormat.Items.Count)
 			{
-				msw3B9EGp4.SelectedIndex = GetCategoryIndex(YQrJYRsDHa.DefaultCategory);
+				cbxOutputFormat.SelectedIndex = GetCategoryIndex(YQrJYRsDHa.DefaultCategory);
 				return;
 			}
-			msw3B9EGp4.SelectedIndex = i;
+			cbxOutputFormat.SelectedIndex = i;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowPresetsForCategory(int index)
@@ -177,7 +177,7 @@ namespace FreeVideoToApp
 			// is selected, so the list is left unchanged.
 			if(index >= YQrJYRsDHa.Categories.Count) index = 0;
 			if(index == -1) return;
-			selIndex = dxd3ojyF4p.SelectedIndex;
+			selIndex = cbxFormat.SelectedIndex;
 
 			presets = YQrJYRsDHa.Presets;
 			tmpPresets = new List<Preset>();
@@ -188,24 +188,24 @@ namespace FreeVideoToApp
 				tmpPresets.Add(p);
 			}
 
-			dxd3ojyF4p.SetItems(GuiLib.CreateCustomItemsList(tmpPresets));
-			count = dxd3ojyF4p.Items.Count;
+			cbxFormat.SetItems(GuiLib.CreateCustomItemsList(tmpPresets));
+			count = cbxFormat.Items.Count;
 
 			// Keep the same preset position when switching categories if it still exists.
 			// Otherwise use the stored LastPresetIndex, or 0 when that is out of range.
 			if(selIndex != -1 && selIndex < count)
 			{
-				dxd3ojyF4p.SelectedIndex = selIndex;
+				cbxFormat.SelectedIndex = selIndex;
 			}
 			else if(count > 0)
 			{
 				lastIndex = GetProvider().Get(Defs.PN.LastPresetIndex, 0);
 				if(lastIndex == -1 || lastIndex >= count)
-					dxd3ojyF4p.SelectedIndex = 0;
+					cbxFormat.SelectedIndex = 0;
 				else
-					dxd3ojyF4p.SelectedIndex = lastIndex;
+					cbxFormat.SelectedIndex = lastIndex;
 			}
-			dxd3ojyF4p.Refresh();
+			cbxFormat.Refresh();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int GetCategoryIndex(string categoryName)
@@ -215,7 +215,7 @@ namespace FreeVideoToApp
 			string trCategoryName = n.GetString(categoryName);
 			if(!HelperFunctions.IsNullOrEmptyString(trCategoryName))
 				categoryName = trCategoryName;
-			return msw3B9EGp4.Items.IndexOf(categoryName);
+			return cbxOutputFormat.Items.IndexOf(categoryName);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ReloadCategories()
@@ -223,14 +223,14 @@ namespace FreeVideoToApp
 			uoGJNX8j1e = DVDVideoSoft.Utils.NativeMethods.IsThemeActive() == 0;
 			// Unhook first so clearing and refilling the list does not fire selection-change logic
 			// mid-rebuild.
-			msw3B9EGp4.SelectedIndexChanged -= new EventHandler(comboBoxCategory_SelectedIndexChanged);
-			msw3B9EGp4.Items.Clear();
+			cbxOutputFormat.SelectedIndexChanged -= new EventHandler(cbxCategories_Tag_SelectedIndexChanged);
+			cbxOutputFormat.Items.Clear();
 			foreach(string categoryName in YQrJYRsDHa.Categories)
 			{
 				var trCategoryName = n.GetString(categoryName);
-				msw3B9EGp4.Items.Add(HelperFunctions.IsNullOrEmptyString(trCategoryName) ? categoryName : trCategoryName);
+				cbxOutputFormat.Items.Add(HelperFunctions.IsNullOrEmptyString(trCategoryName) ? categoryName : trCategoryName);
 			}
-			msw3B9EGp4.SelectedIndexChanged += new EventHandler(comboBoxCategory_SelectedIndexChanged);
+			cbxOutputFormat.SelectedIndexChanged += new EventHandler(cbxCategories_Tag_SelectedIndexChanged);
 			// Clearing reset SelectedIndex to -1, so PopulateCategories falls back to the stored
 			// LastCategoryIndex.
 			PopulateCategories();
@@ -243,10 +243,10 @@ namespace FreeVideoToApp
 			// A missing image resource is ignored and the button keeps its designer background.
 			try
 			{
-				OwY3YDUYvH.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.fullscreen_normal.png"));
-				sUY3ArUqsd.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.minimize_normal.png"));
-				v.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.screenclose_normal.png"));
-				x.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.close_normal.png"));
+				btnTool1.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.fullscreen_normal.png"));
+				btnTool2.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.minimize_normal.png"));
+				btnTool3.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.screenclose_normal.png"));
+				btnTool4.BackgroundImage = new System.Drawing.Bitmap(typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.res.theme.gt.close_normal.png"));
 			}
 			catch
 			{
@@ -254,13 +254,13 @@ namespace FreeVideoToApp
 
 			if(FormattingFunctions.IsTrueValue(propman[DvsMain.App_TagsEditingEnabled_EN]) == false)
 			{
-				ViQJzEiN0H.Visible = false;
+				lblName.Visible = false;
 			}
-			QSYJWOqilu.Filter = GetInputFileFilter();
+			OpenFileDialog1.Filter = GetInputFileFilter();
 			// When FileName is empty, the filter is replaced by the all-video-formats filter.
-			if(HelperFunctions.IsNullOrEmptyString(QSYJWOqilu.FileName))
+			if(HelperFunctions.IsNullOrEmptyString(OpenFileDialog1.FileName))
 			{
-				QSYJWOqilu.Filter = VideoDefs.AllVideoFormatsFileDialogFilter;
+				OpenFileDialog1.Filter = VideoDefs.AllVideoFormatsFileDialogFilter;
 			}
 		}
 		#endregion
