@@ -47,7 +47,9 @@ namespace FreeVideoToApp
         {
             InitGUI();
             ReloadCategories();
-            txtDir.Text = GetProvider().GetString(Defs.PN.LastOutputFolder) ?? Environment.GetFolderPath(Environment.SpecialFolder.MyMusic);
+            if (GetProvider().GetString(Defs.PN.LastOutputFolder) == null)
+                GetProvider().Set(Defs.PN.LastOutputFolder, Environment.GetFolderPath(Environment.SpecialFolder.MyMusic));
+            txtDir.Text = GetProvider().GetString(Defs.PN.LastOutputFolder);
             njEJeZKRmc();
             UpdateTitle();
         }
