@@ -225,7 +225,7 @@ namespace FreeVideoToApp
         private void timeoutTimer_Tick(object sender, EventArgs e)
         {
             // This adds up the elapsed milliseconds tick by tick. With an Interval of 500, the
-            // total reaches 1500 after three ticks, and bt runs once the total passes q.
+            // total reaches 1500 after three ticks, and CloseForm runs once the total passes q.
             TX2JToxZwB += (sender as System.Windows.Forms.Timer).Interval;
             if (TX2JToxZwB > q)
                 CloseForm(this);
