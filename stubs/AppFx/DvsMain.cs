@@ -3,7 +3,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using DVDVideoSoft.AppFxApi;
 using DVDVideoSoft.AVConverter;
@@ -51,7 +50,7 @@ namespace DVDVideoSoft.AppFx
 
         public DvsMain()
         {
-            string programName = ProgramName;
+            string programName = Programs.Current.Name;
             appPersonalProfileDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), programName);
             Directory.CreateDirectory(appPersonalProfileDir);
             registry = Registry.CurrentUser.CreateSubKey(@"Software\" + programName);
@@ -67,11 +66,6 @@ namespace DVDVideoSoft.AppFx
             get { return false; }
         }
 
-        private static string ProgramName
-        {
-            get { return (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name; }
-        }
-
         public void SetSplash(Splash splash)
         {
             this.splash = splash;
@@ -79,8 +73,7 @@ namespace DVDVideoSoft.AppFx
 
         public string GetAppTitleWithVersion()
         {
-            AssemblyName name = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName();
-            return Programs.GetHumanName(name.Name) + " " + name.Version.ToString(3);
+            return Programs.GetHumanName(Programs.Current.Name) + " " + Programs.Current.Version.ToString(3);
         }
 
         protected void ReadSubscriptionInfo(bool updateTitle)

@@ -2,6 +2,7 @@
 // registry and the program names (derived from the program's id).
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -75,6 +76,9 @@ namespace DVDVideoSoft.Utils
 
     public static class Programs
     {
+        /// <summary>The running program's assembly name; the framework's own where there is no entry assembly (tests).</summary>
+        public static readonly AssemblyName Current = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName();
+
         /// <summary>"FreeVideoToMP3Converter" gives "Free Video To MP3 Converter".</summary>
         public static string GetHumanName(string programId)
         {

@@ -1,13 +1,12 @@
 // Stand-in for the framework's log: lines with their level, appended to a file in the temp folder.
 using System;
 using System.IO;
-using System.Reflection;
 
 namespace DVDVideoSoft.Utils
 {
     public static class Log
     {
-        public static readonly string FileName = Path.Combine(Path.GetTempPath(), (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Name + ".log");
+        public static readonly string FileName = Path.Combine(Path.GetTempPath(), Programs.Current.Name + ".log");
 
         public static bool IsTraceEnabled { get; set; }
         public static bool IsInfoEnabled { get; set; } = true;
