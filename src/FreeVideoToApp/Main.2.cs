@@ -187,6 +187,7 @@ namespace FreeVideoToApp {
 				}
 			}
 			sr.Close();
+			njEJeZKRmc();
 			if (sb.Length <= 0)
 				return;
 			MessageBox.Show(string.Format(CultureInfo.CurrentCulture, "Some files were not added:\r\n{0}", sb.ToString()), Application.ProductName);

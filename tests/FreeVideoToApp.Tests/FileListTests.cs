@@ -91,6 +91,7 @@ namespace FreeVideoToApp.Tests
             Ui.AnswerFileDialog(saved);
             Ui.Call(main, "miFileReadListFromFile_Click", main, EventArgs.Empty);
             Assert.Equal(new[] { b, a }, Rows());
+            Assert.True(Ui.Get<Button>(main, "btnConvert").Enabled);
         }
     }
 }
