@@ -1,6 +1,6 @@
 // Stand-in for the framework's progress dialog: rows of text, a progress bar and a Close button.
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -14,7 +14,6 @@ namespace DVDVideoSoft.DialogForms
             Error
         }
 
-        private readonly List<ProcessingString> rows = new List<ProcessingString>();
         private readonly ListBox list;
         private readonly ProgressBar bar;
         private readonly Button closeButton;
@@ -54,10 +53,10 @@ namespace DVDVideoSoft.DialogForms
             set { bar.Maximum = value; }
         }
 
-        /// <summary>A read-only view of the rows shown.</summary>
+        /// <summary>The rows shown, read-only.</summary>
         public IList<ProcessingString> ProcessStrings
         {
-            get { return new ReadOnlyCollection<ProcessingString>(rows); }
+            get { return list.Items.Cast<ProcessingString>().ToList().AsReadOnly(); }
         }
 
         public ProgressDisplayMode DisplayMode
@@ -74,7 +73,6 @@ namespace DVDVideoSoft.DialogForms
 
         public void AddProcessString(ProcessingString s)
         {
-            rows.Add(s);
             list.Items.Add(s);
             list.TopIndex = list.Items.Count - 1;
         }
@@ -87,9 +85,8 @@ namespace DVDVideoSoft.DialogForms
 
         public void RemoveLastProcessString()
         {
-            if (rows.Count == 0)
+            if (list.Items.Count == 0)
                 return;
-            rows.RemoveAt(rows.Count - 1);
             list.Items.RemoveAt(list.Items.Count - 1);
         }
 
@@ -106,7 +103,6 @@ namespace DVDVideoSoft.DialogForms
         public void HideAndClear()
         {
             Hide();
-            rows.Clear();
             list.Items.Clear();
             bar.Value = 0;
             DisplayMode = ProgressDisplayMode.Progress;
