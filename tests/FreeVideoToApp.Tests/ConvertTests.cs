@@ -7,6 +7,7 @@ using DVDVideoSoft.AppFx;
 using DVDVideoSoft.AppFxApi;
 using DVDVideoSoft.DialogForms;
 using DVDVideoSoft.Controls;
+using DVDVideoSoft.Utils;
 using Xunit;
 
 namespace FreeVideoToApp.Tests
@@ -51,7 +52,7 @@ namespace FreeVideoToApp.Tests
 
             Assert.All(main.GetConverter().ErrorInfos, Assert.Null);
             foreach (string name in new[] { "convert-a.mp3", "convert-b.mp3" })
-                Assert.Equal("mp3,128000", Ui.Run("ffprobe", "-v error -select_streams a:0 -show_entries stream=codec_name,bit_rate -of csv=p=0 \"" + Path.Combine(output, name) + "\"").Trim());
+                Assert.Equal("mp3,128000", Functions.Run("ffprobe", "-v error -select_streams a:0 -show_entries stream=codec_name,bit_rate -of csv=p=0 \"" + Path.Combine(output, name) + "\"", out _).Trim());
             Assert.Equal(new ProcessingString(ProcessingString.StringKind.Success).Text, Rows().Last());
             Assert.Equal(ProgressDisplayMode.Completed, main.GetProgressDialog().DisplayMode);
             Assert.Equal(UIProgressState.NoProgress, main.ProgressState);

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DVDVideoSoft.Utils;
 using FreeVideoToApp;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -120,19 +121,8 @@ namespace FreeVideoToApp.Tests
         public static string Video(string name, int seconds = 1)
         {
             string path = Path.Combine(Media, name);
-            Run("ffmpeg", string.Format("-nostdin -v error -y -f lavfi -i testsrc=duration={0}:size=64x48:rate=10 -f lavfi -i sine=duration={0} -shortest \"{1}\"", seconds, path));
+            Functions.Run("ffmpeg", string.Format("-nostdin -v error -y -f lavfi -i testsrc=duration={0}:size=64x48:rate=10 -f lavfi -i sine=duration={0} -shortest \"{1}\"", seconds, path), out _);
             return path;
-        }
-
-        public static string Run(string tool, string arguments)
-        {
-            ProcessStartInfo info = new ProcessStartInfo(tool, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process process = Process.Start(info))
-            {
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return output;
-            }
         }
     }
 }
