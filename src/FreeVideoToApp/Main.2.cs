@@ -130,9 +130,11 @@ namespace FreeVideoToApp {
 			ConversionItem item = GetSelectedConversionItem();
 			if (item == null)
 				return;
-			int trackId = 0;
+			// Each track's item holds its track in Tag; the "Audio track" item that opens them holds none.
+			if (!((e as ToolStripMenuItem).Tag is int trackId))
+				return;
 			ConversionInfo info = (ConversionInfo)item.Info;
-			// Only the first entry of the selected track ids is set, and always to 0.
+			// Only the first entry of the selected track ids is set, to the clicked track.
 			info.SelectedAudioTrackIds[0] = trackId;
 			(e as ToolStripMenuItem).Checked = true;
 		}

@@ -180,6 +180,16 @@ namespace FreeVideoToApp
             menuItem2.Text = utiJibh7Nr.IsOpen ? CommonData.Stop : CommonData.Play;
             menuItem2.Enabled = utiJibh7Nr.IsOpen || lXaJfkK5iX != -1;
             menuItem11.Enabled = lXaJfkK5iX != -1;
+            // One item per audio track of the selected file, the one to convert checked.
+            object tracks = GetDropDownItems(menuItem11);
+            ClearToolStripItems(tracks);
+            ConversionInfo info = lXaJfkK5iX == -1 ? null : (ConversionInfo)GetSelectedConversionItem().Info;
+            for (int i = 0; info != null && i < info.AudioTracks.Count; i++)
+            {
+                ToolStripMenuItem track = (ToolStripMenuItem)AddToolStripItem(tracks, "Track " + (i + 1), null, new EventHandler(AudioTrackMenuItem_Click));
+                SetToolStripItemTag(track, i);
+                track.Checked = info.SelectedAudioTrackIds[0] == i;
+            }
             menuItem3.Enabled = menuItem6.Enabled = menuItem7.Enabled = lstFile.SelectedItems.Count > 0;
             menuItem8.Enabled = utiJibh7Nr.IsOpen;
         }

@@ -59,6 +59,22 @@ namespace FreeVideoToApp.Tests
         }
 
         [Fact]
+        public void TheAudioTrackChosenInTheMenuIsConverted()
+        {
+            string video = Path.Combine(Ui.Media, "convert-tracks.mkv");
+            Functions.Run("ffmpeg", "-nostdin -v error -y -f lavfi -i sine=duration=1 -f lavfi -i sine=duration=3 -map 0 -map 1 \"" + video + "\"", out _);
+            Ui.Drop(main, video);
+            Ui.Get<ListView>(main, "lstFile").Items[0].Selected = true;
+            Ui.Call(main, "contextMenu1_Opening", main, new CancelEventArgs());
+            ToolStripMenuItem audioTrack = Ui.Get<ToolStripMenuItem>(main, "menuItem11");
+            audioTrack.PerformClick();
+            audioTrack.DropDownItems[1].PerformClick();
+            Convert();
+
+            Assert.StartsWith("3.", Functions.Run("ffprobe", "-v error -show_entries format=duration -of csv=p=0 \"" + Path.Combine(output, "convert-tracks.mp3") + "\"", out _));
+        }
+
+        [Fact]
         public void AMissingInputCountsAsAnErrorAndShowsTheSpecificErrorText()
         {
             string video = Ui.Video("convert-gone.mp4");
