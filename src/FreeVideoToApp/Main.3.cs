@@ -93,13 +93,21 @@ namespace FreeVideoToApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void skinListViewInputFiles_DragDrop(object sender, DragEventArgs e)
         {
-            // Only files whose lower-cased extension is in the filter are queued. A file with no
-            // extension gives an empty extension.
+            // Only files whose lower-cased extension is in the filter are queued; a file or folder
+            // with no extension is not. One already in the list, or with no audio, is skipped.
             string[] filepaths = e.Data.GetData(DataFormats.FileDrop) as string[];
             foreach (string filepath in filepaths)
             {
-                if (OpenFileDialog1.Filter.Contains(Path.GetExtension(filepath).ToLower()))
-                    AddItemToList(filepath);
+                if (Path.HasExtension(filepath) && OpenFileDialog1.Filter.Contains(Path.GetExtension(filepath).ToLower()))
+                {
+                    try
+                    {
+                        AddItemToList(filepath);
+                    }
+                    catch (FileAdditionException)
+                    {
+                    }
+                }
             }
             if (lstFile.Items.Count > 0)
                 lstFile.EnsureVisible(lstFile.Items.Count - 1);
@@ -110,7 +118,7 @@ namespace FreeVideoToApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void skinListViewFiles_DragEnter(object sender, DragEventArgs e)
         {
-            e.Effect = DragDropEffects.Copy;
+            e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -39,13 +39,13 @@ namespace FreeVideoToApp.Tests
 
             Assert.Equal(new[] { a, b }, Rows());
             Assert.True(Ui.Get<Button>(main, "btnConvert").Enabled);
-            FileAdditionException again = Assert.Throws<FileAdditionException>(() => Ui.Drop(main, a));
-            Assert.Equal(FileAdditionException.ErrorTypeEnum.AlreadyExist, again.ErrorType);
             string fake = Path.Combine(Ui.Media, "fake.avi");
             File.WriteAllText(fake, "not a video");
-            FileAdditionException notMedia = Assert.Throws<FileAdditionException>(() => Ui.Drop(main, fake));
-            Assert.NotEqual(FileAdditionException.ErrorTypeEnum.AlreadyExist, notMedia.ErrorType);
-            Assert.Equal(2, list.Items.Count);
+            string bare = Path.Combine(Ui.Media, "drop-bare");
+            File.Copy(a, bare, true);
+            string c = Ui.Video("drop-c.mp4");
+            Ui.Drop(main, a, fake, bare, Ui.Media, c);
+            Assert.Equal(new[] { a, b, c }, Rows());
         }
 
         [Fact]
