@@ -172,23 +172,26 @@ namespace FreeVideoToApp {
 			StringBuilder sb=new StringBuilder();
 			StreamReader sr=new StreamReader(OpenFileDialog2.FileName);
 			string path;
-			while (true) {//считывание строки-пути к файлу
-				path=sr.ReadLine();
-				// Reading stops at the first empty line as well as at end of file, so paths after
-				// a blank line are never loaded.
-				if (string.IsNullOrEmpty(path))break;
-				try{
-					this.AddItemToList(path);
-				}catch(DVDVideoSoft.AppFxApi.FileAdditionException oErr) { //невозможно добавить файл в список
-					sb.AppendFormat("{0}: ", Path.GetFileName(path));
-					if (oErr.ErrorType == DVDVideoSoft.AppFxApi.FileAdditionException.ErrorTypeEnum.AlreadyExist) {
-						sb.Append("the file is already in the list.");
-					} else if(Log.IsErrorEnabled) {
-						Log.Error("FileAdditionException:"+oErr.ToString());
+			try {
+				while (true) {//считывание строки-пути к файлу
+					path=sr.ReadLine();
+					// Reading stops at the first empty line as well as at end of file, so paths after
+					// a blank line are never loaded.
+					if (string.IsNullOrEmpty(path))break;
+					try{
+						this.AddItemToList(path);
+					}catch(DVDVideoSoft.AppFxApi.FileAdditionException oErr) { //невозможно добавить файл в список
+						sb.AppendFormat("{0}: ", Path.GetFileName(path));
+						if (oErr.ErrorType == DVDVideoSoft.AppFxApi.FileAdditionException.ErrorTypeEnum.AlreadyExist) {
+							sb.Append("the file is already in the list.");
+						} else if(Log.IsErrorEnabled) {
+							Log.Error("FileAdditionException:"+oErr.ToString());
+						}
 					}
 				}
+			} finally {
+				sr.Close();
 			}
-			sr.Close();
 			njEJeZKRmc();
 			if (sb.Length <= 0)
 				return;

@@ -57,9 +57,8 @@ namespace FreeVideoToApp
 
       protected override void AdjustOnThemeChange(bool visualStyles)
       {
-        // Repaints only when the style matches the previous call, so the first call after a flip
-        // just records the new state.
-        if (visualStyles == lastVisualStyles)
+        // Repaints only when the style differs from the previous call, so the clip follows a flip.
+        if (visualStyles != lastVisualStyles)
         {
           var fileList = mainForm.NiMJs13imt;
           if (visualStyles)

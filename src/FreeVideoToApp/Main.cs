@@ -257,8 +257,8 @@ namespace FreeVideoToApp
 				lblName.Visible = false;
 			}
 			OpenFileDialog1.Filter = GetInputFileFilter();
-			// When FileName is empty, the filter is replaced by the all-video-formats filter.
-			if(HelperFunctions.IsNullOrEmptyString(OpenFileDialog1.FileName))
+			// When no input filter is given, the all-video-formats filter is used.
+			if(HelperFunctions.IsNullOrEmptyString(OpenFileDialog1.Filter))
 			{
 				OpenFileDialog1.Filter = VideoDefs.AllVideoFormatsFileDialogFilter;
 			}
