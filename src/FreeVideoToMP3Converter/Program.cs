@@ -65,6 +65,7 @@ namespace FreeVideoToMP3Converter
                 errorForm.ProgramPageUrlSubstring = Programs.GetProgramPageUrlSubstring(programName);
                 errorForm.Icon = Resources.FormIcon;
                 errorForm.ShowModal(null);
+                mainForm = null;
             }
 
             // Reached with a null form after either catch; the splash may already be closed there

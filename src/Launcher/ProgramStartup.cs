@@ -43,6 +43,7 @@ namespace Launcher {
                 dlgReport.ProgramPageUrlSubstring = DVDVideoSoft.Utils.Programs.GetProgramPageUrlSubstring(sApplicationId);
                 dlgReport.Icon = FreeVideoToApp.Properties.Resources.FormIcon;
                 dlgReport.ShowModal(null);
+                maApp = null;
             }
 
             if (maApp != null) {
