@@ -183,7 +183,8 @@ namespace FreeVideoToApp
             // One item per audio track of the selected file, the one to convert checked.
             object tracks = GetDropDownItems(menuItem11);
             ClearToolStripItems(tracks);
-            ConversionInfo info = lXaJfkK5iX == -1 ? null : (ConversionInfo)GetSelectedConversionItem().Info;
+            ConversionItem selected = GetSelectedConversionItem();
+            ConversionInfo info = selected == null ? null : (ConversionInfo)selected.Info;
             for (int i = 0; info != null && i < info.AudioTracks.Count; i++)
             {
                 ToolStripMenuItem track = (ToolStripMenuItem)AddToolStripItem(tracks, "Track " + (i + 1), null, new EventHandler(AudioTrackMenuItem_Click));
