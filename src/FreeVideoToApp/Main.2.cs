@@ -14,7 +14,7 @@ namespace FreeVideoToApp {
 	public sealed partial class Main : DvsMain {
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void AddFileList(object e, System.EventArgs o) {
+		private void AddFileList(object sender, System.EventArgs e) {
 			this.OpenFileDialog1.Multiselect = true;
 			this.OpenFileDialog1.RestoreDirectory = true;
 			StringBuilder sb=new StringBuilder();
@@ -53,7 +53,7 @@ namespace FreeVideoToApp {
 				this.lstFile.Focus();
 				this.lstFile.Items[this.lstFile.Items.Count-1].Focused = true;
 				this.lstFile.EnsureVisible(this.lstFile.Items.Count-1);
-				njEJeZKRmc();
+				UpdateButtonsState();
 			}
 			Cursor.Current = Cursors.Default;
 			this.UseWaitCursor = false;
@@ -61,22 +61,22 @@ namespace FreeVideoToApp {
 				MessageBox.Show(this, string.Format(CultureInfo.CurrentCulture, "Some files were not added:\r\n{0}", sb.ToString()), "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			if (Log.IsTraceEnabled)
 				Log.Trace("Files added to the list");
-			igZJ0T9Qku.DoAction(DVDVideoSoft.AppFxApi.Defs.ACT.ItemsChanged, this, null, null);
+			appExtender.DoAction(DVDVideoSoft.AppFxApi.Defs.ACT.ItemsChanged, this, null, null);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		private void UpdateSelectedIndex() {
-			lXaJfkK5iX = -1;
+			selectedIndex = -1;
 			int iCount = lstFile.Items.Count;
 			// The index stays -1 unless exactly one item is selected, so multi-selection counts as
 			// no current item.
 			if (iCount != 0 && lstFile.SelectedItems.Count == 1)
-				lXaJfkK5iX = lstFile.SelectedItems[0].Index;
+				selectedIndex = lstFile.SelectedItems[0].Index;
 			UpdateSelectedItemInfo();
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void DeleteSelectedItems(object e, System.EventArgs o) {
+		private void DeleteSelectedItems(object sender, System.EventArgs e) {
 			lstFile.BeginUpdate();
 			int iCount = lstFile.SelectedItems.Count;
 			if (iCount < 1) {
@@ -89,7 +89,7 @@ namespace FreeVideoToApp {
 			for (int i = 0; i < iCount; i++) {
 				// Deleting the file the preview player has open first toggles playback through the
 				// play button handler, so the player is not left holding a removed item.
-				if (utiJibh7Nr.FileName == lstFile.SelectedItems[0].Text)
+				if (previewPlayer.FileName == lstFile.SelectedItems[0].Text)
 					PlayMenuItem_Click(menuItem2, new System.EventArgs());
 				lstFile.SelectedItems[0].Remove();
 			}
@@ -107,47 +107,47 @@ namespace FreeVideoToApp {
 			}
 			lstFile.Focus();
 			lstFile.EndUpdate();
-			njEJeZKRmc();
+			UpdateButtonsState();
 			UpdateSelectedIndex();
 			if (Log.IsTraceEnabled)
 				Log.Trace("Selected items deleted");
-			igZJ0T9Qku.DoAction(DVDVideoSoft.AppFxApi.Defs.ACT.ItemsChanged, this, null, null);
+			appExtender.DoAction(DVDVideoSoft.AppFxApi.Defs.ACT.ItemsChanged, this, null, null);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void StopPlayback(object e, System.EventArgs o) {
+		private void StopPlayback(object sender, System.EventArgs e) {
 			Timer2.Stop();
 			Timer2.Dispose();
 			lstFile.Refresh(false);
-			if (utiJibh7Nr.IsOpen) {
-				utiJibh7Nr.Close();
+			if (previewPlayer.IsOpen) {
+				previewPlayer.Close();
 				menuItem2.Image = Properties.Resources.Play;
 			}
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void AudioTrackMenuItem_Click(object e, System.EventArgs o) {
+		private void AudioTrackMenuItem_Click(object sender, System.EventArgs e) {
 			ConversionItem item = GetSelectedConversionItem();
 			if (item == null)
 				return;
 			// Each track's item holds its track in Tag; the "Audio track" item that opens them holds none.
-			if (!((e as ToolStripMenuItem).Tag is int trackId))
+			if (!((sender as ToolStripMenuItem).Tag is int trackId))
 				return;
 			ConversionInfo info = (ConversionInfo)item.Info;
 			// Only the first entry of the selected track ids is set, to the clicked track.
 			info.SelectedAudioTrackIds[0] = trackId;
-			(e as ToolStripMenuItem).Checked = true;
+			(sender as ToolStripMenuItem).Checked = true;
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void ClearList_Click(object e, System.EventArgs o) {
+		private void ClearList_Click(object sender, System.EventArgs e) {
 			lstFile.Items.Clear();
-			njEJeZKRmc();
+			UpdateButtonsState();
 			UpdateSelectedIndex();
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void miFileWriteListToFile_Click(object e, System.EventArgs o) { //Сохранить список файлов
+		private void miFileWriteListToFile_Click(object sender, System.EventArgs e) { //Сохранить список файлов
 			if (SaveFileDialog1.ShowDialog(this)!=DialogResult.OK) {
 				return;
 			}
@@ -163,12 +163,12 @@ namespace FreeVideoToApp {
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void miFileReadListFromFile_Click(object e, System.EventArgs o) { //Прочитать список из файла - txt
+		private void miFileReadListFromFile_Click(object sender, System.EventArgs e) { //Прочитать список из файла - txt
 			if (OpenFileDialog2.ShowDialog(this)!=DialogResult.OK) {
 				return;
 			}
 			// Loading replaces the list rather than appending to it.
-			ClearList_Click(e, o);
+			ClearList_Click(sender, e);
 			StringBuilder sb=new StringBuilder();
 			StreamReader sr=new StreamReader(OpenFileDialog2.FileName);
 			string path;
@@ -192,15 +192,15 @@ namespace FreeVideoToApp {
 			} finally {
 				sr.Close();
 			}
-			njEJeZKRmc();
+			UpdateButtonsState();
 			if (sb.Length <= 0)
 				return;
 			MessageBox.Show(string.Format(CultureInfo.CurrentCulture, "Some files were not added:\r\n{0}", sb.ToString()), Application.ProductName);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
-		private void TextBox_KeyDown(object e, System.Windows.Forms.KeyEventArgs o) {
-			if (o.KeyCode != Keys.Tab) {
+		private void TextBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+			if (e.KeyCode != Keys.Tab) {
 				// Any key other than Tab marks the box as edited through its Tag.
 				txtDir.Tag = true;
 			}

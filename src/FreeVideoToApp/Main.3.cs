@@ -82,7 +82,7 @@ namespace FreeVideoToApp
         {
             if (Log.IsTraceEnabled)
                 Log.Trace(System.Reflection.MethodBase.GetCurrentMethod().Name);
-            igZJ0T9Qku.DoAction(Defs.ACT.CheckButtonsState, null, null, null);
+            appExtender.DoAction(Defs.ACT.CheckButtonsState, null, null, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -111,8 +111,8 @@ namespace FreeVideoToApp
             }
             if (lstFile.Items.Count > 0)
                 lstFile.EnsureVisible(lstFile.Items.Count - 1);
-            Shg6iNYyFYH1C3DoUc(njEJeZKRmc);
-            ag();
+            InvokeLater(UpdateButtonsState);
+            NotifyItemsChanged();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -181,32 +181,32 @@ namespace FreeVideoToApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnSetting_Click(object sender, EventArgs e)
         {
-            IPresetEditor presetEditor = e0x4GtnfS();
+            IPresetEditor presetEditor = CreatePresetEditor();
             if (presetEditor == null)
                 return;
             int categoryIndex = cbxOutputFormat.SelectedIndex;
             int presetIndex = cbxFormat.SelectedIndex;
-            p.Set(GetCapabilityPluginName(presetEditor), GetConverter().GetCapability());
+            presetEditorProperties.Set(GetCapabilityPluginName(presetEditor), GetConverter().GetCapability());
             // The extender is registered only once, and never when it is a DummyExtender.
-            if (!(igZJ0T9Qku is DummyExtender) && !p.ContainsKey(GetAppExtenderPluginName(presetEditor)))
-                p.Set(GetAppExtenderPluginName(presetEditor), igZJ0T9Qku);
-            InitPresetEditor(presetEditor, YQrJYRsDHa);
-            DVDVideoSoft.Utils.Preset presetedsel = (cbxFormat.SelectedItem != null)
+            if (!(appExtender is DummyExtender) && !presetEditorProperties.ContainsKey(GetAppExtenderPluginName(presetEditor)))
+                presetEditorProperties.Set(GetAppExtenderPluginName(presetEditor), appExtender);
+            InitPresetEditor(presetEditor, presetCollection);
+            DVDVideoSoft.Utils.Preset selectedPreset = (cbxFormat.SelectedItem != null)
                     ? (cbxFormat.SelectedItem as DVDVideoSoft.Utils.CustomListItem<DVDVideoSoft.Utils.CustomListItemRow>).Object as DVDVideoSoft.Utils.Preset
                     : new DVDVideoSoft.Utils.Preset();
-            DVDVideoSoft.Utils.Preset presetselFinal;
+            DVDVideoSoft.Utils.Preset finalPreset;
 
-            if (presetEditor.ShowModal(this, p, presetedsel, out presetselFinal))
+            if (presetEditor.ShowModal(this, presetEditorProperties, selectedPreset, out finalPreset))
             {
-                YQrJYRsDHa = (DVDVideoSoft.Utils.PresetCollection)GetPresetCollection(presetEditor);
-                YQrJYRsDHa.Save();
+                presetCollection = (DVDVideoSoft.Utils.PresetCollection)GetPresetCollection(presetEditor);
+                presetCollection.Save();
                 // This runs with the old category index before the list is rebuilt from the saved
                 // collection.
                 ShowPresetsForCategory(cbxOutputFormat.SelectedIndex);
                 cbxOutputFormat.Items.Clear();
-                foreach (string category_Name in YQrJYRsDHa.Categories)
+                foreach (string categoryName in presetCollection.Categories)
                 {
-                    cbxOutputFormat.Items.Add(category_Name);
+                    cbxOutputFormat.Items.Add(categoryName);
                 }
                 // The stored index may point past a category that the editor removed. Index 0 is
                 // the fallback.
@@ -225,17 +225,17 @@ namespace FreeVideoToApp
             }
             // This is applied whenever the editor returns a preset, even when ShowModal returned
             // false.
-            if (presetselFinal != null)
-                ai(presetselFinal);
+            if (finalPreset != null)
+                SelectPreset(finalPreset);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void timeoutTimer_Tick(object sender, EventArgs e)
         {
             // This adds up the elapsed milliseconds tick by tick. With an Interval of 500, the
-            // total reaches 1500 after three ticks, and CloseForm runs once the total passes q.
-            TX2JToxZwB += (sender as System.Windows.Forms.Timer).Interval;
-            if (TX2JToxZwB > q)
+            // total reaches 1500 after three ticks, and CloseForm runs once the total passes timeoutLimit.
+            timeoutElapsed += (sender as System.Windows.Forms.Timer).Interval;
+            if (timeoutElapsed > timeoutLimit)
                 CloseForm(this);
         }
 	}

@@ -32,16 +32,16 @@ namespace FreeVideoToApp
 
         // Records design-time sizes and positions so later adjustments always offset from these
         // baselines instead of compounding on current values.
-        ColumnHeader firstColumn = mainForm.NiMJs13imt.Columns[0];
-        initialDimensions[mainForm.M4lJrU5bDU.Name] = mainForm.M4lJrU5bDU.Width;
+        ColumnHeader firstColumn = mainForm.lstFile.Columns[0];
+        initialDimensions[mainForm.txtDir.Name] = mainForm.txtDir.Width;
         initialDimensions[firstColumn.ToString()] = firstColumn.Width;
-        initialLocations[mainForm.M4lJrU5bDU.Name] = mainForm.M4lJrU5bDU.Location;
-        initialDimensions[mainForm.dxd3ojyF4p.Name] = mainForm.dxd3ojyF4p.Width;
+        initialLocations[mainForm.txtDir.Name] = mainForm.txtDir.Location;
+        initialDimensions[mainForm.cbxFormat.Name] = mainForm.cbxFormat.Width;
       }
 
       public void AdjustCaption(bool visualStyles)
       {
-        Control caption = mainForm.M4lJrU5bDU;
+        Control caption = mainForm.txtDir;
         Point initialLocation = initialLocations[caption.Name];
         if (visualStyles)
         {
@@ -60,7 +60,7 @@ namespace FreeVideoToApp
         // Repaints only when the style differs from the previous call, so the clip follows a flip.
         if (visualStyles != lastVisualStyles)
         {
-          var fileList = mainForm.NiMJs13imt;
+          var fileList = mainForm.lstFile;
           if (visualStyles)
           {
             fileList.SetBackground(GraphicsUtils.GetBitmapClip((Bitmap)mainForm.BackgroundImage, fileList.Location.X, fileList.Location.Y, fileList.Width, fileList.Height));
@@ -81,9 +81,9 @@ namespace FreeVideoToApp
       {
         if (mainForm.dpiX > 96f)
         {
-          // Above 96 DPI the panel grows to end one pixel below the bottom of msw3B9EGp4.
-          mainForm.v.Height = mainForm.msw3B9EGp4.Top + mainForm.msw3B9EGp4.Height - mainForm.v.Top + 1;
-          mainForm.dxd3ojyF4p.PreciseHeight = 34;
+          // Above 96 DPI the panel grows to end one pixel below the bottom of cbxOutputFormat.
+          mainForm.btnTool3.Height = mainForm.cbxOutputFormat.Top + mainForm.cbxOutputFormat.Height - mainForm.btnTool3.Top + 1;
+          mainForm.cbxFormat.PreciseHeight = 34;
         }
       }
 
@@ -91,7 +91,7 @@ namespace FreeVideoToApp
       {
         if (themeChanged)
         {
-          mainForm.dxd3ojyF4p.OnSystemThemeChanged(mainForm.visualStylesEnabled);
+          mainForm.cbxFormat.OnSystemThemeChanged(mainForm.visualStylesEnabled);
           AdjustOnThemeChange(visualStyles);
         }
         AdjustCaption(visualStyles);
@@ -100,7 +100,7 @@ namespace FreeVideoToApp
 
       public void AdjustFileListColumn()
       {
-        var fileList = mainForm.NiMJs13imt;
+        var fileList = mainForm.lstFile;
         ColumnHeader firstColumn = fileList.Columns[0];
         int itemCount = fileList.Items.Count;
         // Rows overflow when row height times count exceeds the list height; the column then loses
@@ -119,7 +119,7 @@ namespace FreeVideoToApp
 
       public void ExpandPresetCombo(bool expand)
       {
-        DoubleCombo presetCombo = mainForm.dxd3ojyF4p;
+        DoubleCombo presetCombo = mainForm.cbxFormat;
         // The first call captures the left edge; zero means not yet captured.
         if (presetComboLeft == 0)
           presetComboLeft = presetCombo.Location.X;
@@ -136,12 +136,12 @@ namespace FreeVideoToApp
         if (!expand)
           return;
 
-        mainForm.vsk3lswfRu.Visible = false;
-        mainForm.msw3B9EGp4.Visible = false;
+        mainForm.lblSelectFormat1.Visible = false;
+        mainForm.cbxOutputFormat.Visible = false;
         // Expanding takes over the space of the two hidden controls, widening the combo by the
-        // distance to msw3B9EGp4's left edge.
-        presetCombo.Width = initialDimensions[presetCombo.Name] + (presetCombo.Location.X - mainForm.msw3B9EGp4.Location.X);
-        presetCombo.Location = new Point(mainForm.msw3B9EGp4.Location.X, presetCombo.Location.Y);
+        // distance to cbxOutputFormat's left edge.
+        presetCombo.Width = initialDimensions[presetCombo.Name] + (presetCombo.Location.X - mainForm.cbxOutputFormat.Location.X);
+        presetCombo.Location = new Point(mainForm.cbxOutputFormat.Location.X, presetCombo.Location.Y);
       }
     }
   }

@@ -18,26 +18,26 @@ namespace FreeVideoToApp
 {
     public sealed partial class Main : DvsMain
     {
-        private IAppExtender igZJ0T9Qku = new DummyExtender();
+        private IAppExtender appExtender = new DummyExtender();
         // The items of the run under way; the converter reports finished items by their index here.
-        private List<ConversionItem> B7jJHuB7jh;
-        private bool KBKJDKmGOT = true;
-        private int TX2JToxZwB;
-        private int q;
+        private List<ConversionItem> convertingItems;
+        private bool extenderCompleted = true;
+        private int timeoutElapsed;
+        private int timeoutLimit;
         // Category-name translations: null where Main's resources hold none.
-        private readonly ResourceManager n = new ComponentResourceManager(typeof(Main));
-        private readonly PropertyBag p = new PropertyBag();
-        private PresetCollection YQrJYRsDHa;
-        private int lXaJfkK5iX = -1;
-        private bool uoGJNX8j1e;
-        private readonly PreviewPlayer utiJibh7Nr = new PreviewPlayer();
+        private readonly ResourceManager categoryTranslations = new ComponentResourceManager(typeof(Main));
+        private readonly PropertyBag presetEditorProperties = new PropertyBag();
+        private PresetCollection presetCollection;
+        private int selectedIndex = -1;
+        private bool themeInactive;
+        private readonly PreviewPlayer previewPlayer = new PreviewPlayer();
         private bool showOfferScreen;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Main()
         {
             InitializeComponent();
-            YQrJYRsDHa = PresetCollection.Load(Path.Combine(appPersonalProfileDir, "Presets.xml"), typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.Presets.xml"));
+            presetCollection = PresetCollection.Load(Path.Combine(appPersonalProfileDir, "Presets.xml"), typeof(Main).Assembly.GetManifestResourceStream("FreeVideoToApp.Presets.xml"));
             GetConverter().OneItemCompleted += m_AVConv_OneItemCompleted;
             GetConverter().Worker.RunWorkerCompleted += m_worker_RunWorkerCompleted;
         }
@@ -50,7 +50,7 @@ namespace FreeVideoToApp
             if (GetProvider().GetString(Defs.PN.LastOutputFolder) == null)
                 GetProvider().Set(Defs.PN.LastOutputFolder, Environment.GetFolderPath(Environment.SpecialFolder.MyMusic));
             txtDir.Text = GetProvider().GetString(Defs.PN.LastOutputFolder);
-            njEJeZKRmc();
+            UpdateButtonsState();
             UpdateTitle();
         }
 
@@ -94,7 +94,7 @@ namespace FreeVideoToApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ConversionItem GetSelectedConversionItem()
         {
-            return lXaJfkK5iX == -1 ? null : (ConversionItem)lstFile.Items[lXaJfkK5iX].Tag;
+            return selectedIndex == -1 ? null : (ConversionItem)lstFile.Items[selectedIndex].Tag;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -108,25 +108,25 @@ namespace FreeVideoToApp
         /// After the list changes: the controls that need files are enabled only while it has some.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void njEJeZKRmc()
+        private void UpdateButtonsState()
         {
             btnConvert.Enabled = btnRemove.Enabled = btnSave.Enabled = lstFile.Items.Count > 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Shg6iNYyFYH1C3DoUc(MethodInvoker method)
+        private void InvokeLater(MethodInvoker method)
         {
             BeginInvoke(method);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ag()
+        private void NotifyItemsChanged()
         {
-            igZJ0T9Qku.DoAction(Defs.ACT.ItemsChanged, this, null, null);
+            appExtender.DoAction(Defs.ACT.ItemsChanged, this, null, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private IPresetEditor e0x4GtnfS()
+        private IPresetEditor CreatePresetEditor()
         {
             return new PresetEditorForm();
         }
@@ -135,7 +135,7 @@ namespace FreeVideoToApp
         /// Selects the preset's category, then the preset itself.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ai(Preset preset)
+        private void SelectPreset(Preset preset)
         {
             cbxOutputFormat.SelectedIndex = GetCategoryIndex(preset.Category);
             foreach (CustomListItem<CustomListItemRow> item in cbxFormat.Items)
@@ -148,13 +148,13 @@ namespace FreeVideoToApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnConvert_Click(object sender, EventArgs e)
         {
-            B7jJHuB7jh = GetConversionItems();
+            convertingItems = GetConversionItems();
             Preset preset = (cbxFormat.SelectedItem as CustomListItem<CustomListItemRow>).Object as Preset;
-            GetProgressDialog().Maximum = B7jJHuB7jh.Count;
+            GetProgressDialog().Maximum = convertingItems.Count;
             GetProgressDialog().AddProcessString(new ProcessingString(ProcessingString.StringKind.InProgress));
             GetProgressDialog().Show();
             ChangeProgressState(UIProgressState.Normal);
-            GetConverter().Convert(B7jJHuB7jh, preset, txtDir.Text);
+            GetConverter().Convert(convertingItems, preset, txtDir.Text);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -177,9 +177,9 @@ namespace FreeVideoToApp
         private void contextMenu1_Opening(object sender, CancelEventArgs e)
         {
             UpdateSelectedIndex();
-            menuItem2.Text = utiJibh7Nr.IsOpen ? CommonData.Stop : CommonData.Play;
-            menuItem2.Enabled = utiJibh7Nr.IsOpen || lXaJfkK5iX != -1;
-            menuItem11.Enabled = lXaJfkK5iX != -1;
+            menuItem2.Text = previewPlayer.IsOpen ? CommonData.Stop : CommonData.Play;
+            menuItem2.Enabled = previewPlayer.IsOpen || selectedIndex != -1;
+            menuItem11.Enabled = selectedIndex != -1;
             // One item per audio track of the selected file, the one to convert checked.
             object tracks = GetDropDownItems(menuItem11);
             ClearToolStripItems(tracks);
@@ -192,7 +192,7 @@ namespace FreeVideoToApp
                 track.Checked = info.SelectedAudioTrackIds[0] == i;
             }
             menuItem3.Enabled = menuItem6.Enabled = menuItem7.Enabled = lstFile.SelectedItems.Count > 0;
-            menuItem8.Enabled = utiJibh7Nr.IsOpen;
+            menuItem8.Enabled = previewPlayer.IsOpen;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -207,7 +207,7 @@ namespace FreeVideoToApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void PlayMenuItem_Click(object sender, EventArgs e)
         {
-            if (utiJibh7Nr.IsOpen)
+            if (previewPlayer.IsOpen)
             {
                 StopPlayback(sender, e);
                 return;
@@ -215,7 +215,7 @@ namespace FreeVideoToApp
             ConversionItem item = GetSelectedConversionItem();
             if (item == null)
                 return;
-            utiJibh7Nr.Open(item.FileName);
+            previewPlayer.Open(item.FileName);
             Timer2.Start();
         }
 

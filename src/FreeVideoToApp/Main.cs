@@ -26,7 +26,7 @@ namespace FreeVideoToApp
 			// fresh in-progress row for the next item.
 			GetProgressDialog().RemoveLastProcessString();
 			GetProgressDialog().SetProgress(1);
-			GetProgressDialog().AddProcessString(new ProcessingString(B7jJHuB7jh[outputId.Value].FileName, GetProgressDialog().GetColor(ProgressColorKind.Current)));
+			GetProgressDialog().AddProcessString(new ProcessingString(convertingItems[outputId.Value].FileName, GetProgressDialog().GetColor(ProgressColorKind.Current)));
 			GetProgressDialog().AddProcessString(new ProcessingString(ProcessingString.StringKind.InProgress));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -74,14 +74,14 @@ namespace FreeVideoToApp
 			Functions.PlayFinishSound(finishSound);
 			if(Log.IsTraceEnabled)
 				Log.Trace("m_worker_RunWorkerCompleted:Finish sound played");
-			igZJ0T9Qku.DoAction(Defs.ACT.OnAllItemsComplete, null, new System.Drawing.Point(GetOutputSettings().VideoWidth, GetOutputSettings().VideoHeight), null);
+			appExtender.DoAction(Defs.ACT.OnAllItemsComplete, null, new System.Drawing.Point(GetOutputSettings().VideoWidth, GetOutputSettings().VideoHeight), null);
 			if(Log.IsTraceEnabled)
 				Log.Trace("m_worker_RunWorkerCompleted:Post conversion actions");
-			igZJ0T9Qku.DoAction(Defs.ACT.PostConvert, this, GetConversionItems(), fileDone);
-			object completed = igZJ0T9Qku.Get(Defs.PN.Completed);
+			appExtender.DoAction(Defs.ACT.PostConvert, this, GetConversionItems(), fileDone);
+			object completed = appExtender.Get(Defs.PN.Completed);
 			// Stays true only if it was already true and the plugin reports a boolean true under
 			// Completed; a missing or false value turns it off for good.
-			KBKJDKmGOT = KBKJDKmGOT && completed != null && (bool)completed;
+			extenderCompleted = extenderCompleted && completed != null && (bool)completed;
 
 			// Shutdown returns early, so the completion strings and DisplayMode are never set on
 			// this path.
@@ -111,7 +111,7 @@ namespace FreeVideoToApp
 			}
 			GetProgressDialog().DisplayMode = ProgressDisplayMode.Completed;
 
-			if(KBKJDKmGOT)
+			if(extenderCompleted)
 			{
 				GetProgressDialog().HideAndClear();
 				if(Log.IsTraceEnabled)
@@ -133,8 +133,8 @@ namespace FreeVideoToApp
 			}
 			// Resets the counter and sets the target before the timer starts, so each tick starts
 			// from zero.
-			TX2JToxZwB = 0;
-			q = totalValue;
+			timeoutElapsed = 0;
+			timeoutLimit = totalValue;
 			Timer1.Enabled = true;
 		}
 		#region Category & preset handling
@@ -144,9 +144,9 @@ namespace FreeVideoToApp
 			int i;
 			i = cbxOutputFormat.SelectedIndex;
 			cbxOutputFormat.Items.Clear();
-			foreach(string categoryName in YQrJYRsDHa.Categories)
+			foreach(string categoryName in presetCollection.Categories)
 			{
-				var trCategoryName = n.GetString(categoryName);
+				var trCategoryName = categoryTranslations.GetString(categoryName);
 				cbxOutputFormat.Items.Add(HelperFunctions.IsNullOrEmptyString(trCategoryName) ? categoryName : trCategoryName);
 			}
 
@@ -158,7 +158,7 @@ namespace FreeVideoToApp
 			// (translated) name.
 			if(i == -1 || i >= cbxOutputFormat.Items.Count)
 			{
-				cbxOutputFormat.SelectedIndex = GetCategoryIndex(YQrJYRsDHa.DefaultCategory);
+				cbxOutputFormat.SelectedIndex = GetCategoryIndex(presetCollection.DefaultCategory);
 				return;
 			}
 			cbxOutputFormat.SelectedIndex = i;
@@ -175,13 +175,13 @@ namespace FreeVideoToApp
 
 			// An index past the category list falls back to the first category; -1 means nothing
 			// is selected, so the list is left unchanged.
-			if(index >= YQrJYRsDHa.Categories.Count) index = 0;
+			if(index >= presetCollection.Categories.Count) index = 0;
 			if(index == -1) return;
 			selIndex = cbxFormat.SelectedIndex;
 
-			presets = YQrJYRsDHa.Presets;
+			presets = presetCollection.Presets;
 			tmpPresets = new List<Preset>();
-			category = YQrJYRsDHa.Categories[index];
+			category = presetCollection.Categories[index];
 			foreach(Preset p in presets)
 			{
 				if(p.Category != category) continue;
@@ -212,7 +212,7 @@ namespace FreeVideoToApp
 		{
 			// Items hold translated names where a translation exists, so the lookup must translate
 			// the same way or IndexOf returns -1.
-			string trCategoryName = n.GetString(categoryName);
+			string trCategoryName = categoryTranslations.GetString(categoryName);
 			if(!HelperFunctions.IsNullOrEmptyString(trCategoryName))
 				categoryName = trCategoryName;
 			return cbxOutputFormat.Items.IndexOf(categoryName);
@@ -220,14 +220,14 @@ namespace FreeVideoToApp
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ReloadCategories()
 		{
-			uoGJNX8j1e = DVDVideoSoft.Utils.NativeMethods.IsThemeActive() == 0;
+			themeInactive = DVDVideoSoft.Utils.NativeMethods.IsThemeActive() == 0;
 			// Unhook first so clearing and refilling the list does not fire selection-change logic
 			// mid-rebuild.
 			cbxOutputFormat.SelectedIndexChanged -= new EventHandler(cbxCategories_Tag_SelectedIndexChanged);
 			cbxOutputFormat.Items.Clear();
-			foreach(string categoryName in YQrJYRsDHa.Categories)
+			foreach(string categoryName in presetCollection.Categories)
 			{
-				var trCategoryName = n.GetString(categoryName);
+				var trCategoryName = categoryTranslations.GetString(categoryName);
 				cbxOutputFormat.Items.Add(HelperFunctions.IsNullOrEmptyString(trCategoryName) ? categoryName : trCategoryName);
 			}
 			cbxOutputFormat.SelectedIndexChanged += new EventHandler(cbxCategories_Tag_SelectedIndexChanged);

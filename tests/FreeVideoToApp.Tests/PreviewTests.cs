@@ -23,7 +23,7 @@ namespace FreeVideoToApp.Tests
             Ui.Call(main, "lstFile_MouseUp", list, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 
             Ui.Call(main, "PlayMenuItem_Click", main, EventArgs.Empty);
-            PreviewPlayer player = Ui.Get<PreviewPlayer>(main, "utiJibh7Nr");
+            PreviewPlayer player = Ui.Get<PreviewPlayer>(main, "previewPlayer");
             Assert.Equal(video, player.FileName);
             Assert.True(Ui.Get<Timer>(main, "Timer2").Enabled);
             Ui.Call(main, "DeleteSelectedItems", main, EventArgs.Empty);
